@@ -104,8 +104,10 @@ namespace CDCE62005_GUI.Tests
             String[] swapped = (String[])lines.Clone();
             swapped[1] = lines[2];
             swapped[2] = lines[1];
+            String[] nineDigits = (String[])lines.Clone();
+            nineDigits[6] = "5\t1101C0BE5";
 
-            foreach (String[] bad in new[] { swapped, new String[0] })
+            foreach (String[] bad in new[] { swapped, new String[0], nineDigits })
             {
                 File.WriteAllLines(file("bad.ini"), bad);
                 Boolean opened = true;

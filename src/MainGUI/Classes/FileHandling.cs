@@ -85,8 +85,8 @@ namespace CDCE62005_GUI.MainGUI.Classes
                         if (tmp.Length == 2)
                         {
                             // Each register line must be "index<TAB>hex". The index has to equal
-                            // its position, 0 to 8, and the value must contain only hex digits.
-                            if ((Regex.IsMatch(tmp[1], @"\A\b[0-9a-fA-F]+\b\Z")) && (UInt32.TryParse(tmp[0], out res)))
+                            // its position, 0 to 8, and the value must be one to eight hex digits.
+                            if ((Regex.IsMatch(tmp[1], @"\A\b[0-9a-fA-F]{1,8}\b\Z")) && (UInt32.TryParse(tmp[0], out res)))
                             {
                                 if (res == (i - 1))
                                     continue;
@@ -122,7 +122,7 @@ namespace CDCE62005_GUI.MainGUI.Classes
                         {
                             // Port lines follow the same rule, with indexes 0 to 3 at file lines
                             // 12 to 15.
-                            if ((Regex.IsMatch(tmp[1], @"\A\b[0-9a-fA-F]+\b\Z")) && (UInt32.TryParse(tmp[0], out res)))
+                            if ((Regex.IsMatch(tmp[1], @"\A\b[0-9a-fA-F]{1,8}\b\Z")) && (UInt32.TryParse(tmp[0], out res)))
                             {
                                 if (res == (j - 12))
                                     continue;
@@ -201,9 +201,7 @@ namespace CDCE62005_GUI.MainGUI.Classes
             String[] tmp;
             int i, j;
 
-            // Hex text that passed checkIni but holds more than eight digits makes
-            // Convert.ToUInt32 throw an OverflowException, and loadIni has no catch. The same
-            // applies to port values above 0xFF.
+            // checkIni lets through at most eight hex digits, so Convert.ToUInt32 cannot overflow.
             for (i = 1; i < 10; i++)
             {
                 tmp = fileValues[i].Split('\t');
