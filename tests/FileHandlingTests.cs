@@ -157,6 +157,8 @@ namespace CDCE62005_GUI.Tests
             Byte[] bytes = File.ReadAllBytes(file("fw.hex"));
             for (int i = 0; i < bytes.Length; i++)
                 Assert.Equal(bytes[i], CDCE62005_DLL.Hera_ReadI2C(i, 1, 0));
+            // The file is closed again, so it can be opened for writing alone.
+            new FileStream(file("fw.hex"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 
             Assert.False(FileHandling.downloadFw(file("missing.hex")));
         }

@@ -381,12 +381,13 @@ namespace CDCE62005_GUI.MainGUI.Classes
         /// </summary>
         public static Boolean downloadFw(String fileName)
         {
+            FileStream stream = null;
             try
             {
                 CDCE62005_DLL.Hera_SetI2DeviceAddres(0xA0, 3);
 
                 int value;
-                FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+                stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 StreamReader reader = new StreamReader(stream, true);
                 Int32 i = 0;
                 int b;
@@ -394,9 +395,10 @@ namespace CDCE62005_GUI.MainGUI.Classes
 
                 do
                 {
-                    // Read() returns -1 at end of stream. That -1 is still passed to the write
-                    // below before the loop condition is tested.
+                    // Read() returns -1 at end of stream, which ends the loop before any write.
                     b = reader.Read();
+                    if (b == -1)
+                        break;
                     value = b;
                     CDCE62005_DLL.Hera_SetI2DeviceAddres(0xA0, 3);
                     // A return value of 1 from the write call counts as failure. The byte address
@@ -410,10 +412,10 @@ namespace CDCE62005_GUI.MainGUI.Classes
                     i++;
                 }while (b != -1);
 
-                // Verification restarts at address 0 only if every write succeeded. After a
-                // failure, i stays at the failing address.
-                if (!writeFailed)
-                    i = 0;
+                // Verification runs, from address 0, only if every write succeeded.
+                if (writeFailed)
+                    return false;
+                i = 0;
 
                 // The reader keeps its own buffer, so the stream is rewound and a new reader is
                 // made to read the file again from its first character.
@@ -431,7 +433,7 @@ namespace CDCE62005_GUI.MainGUI.Classes
                     if (CDCE62005_DLL.Hera_ReadI2C(i, 1, 0) == -1)
                     {
                         MessageBox.Show("Error while verifying firmware from EEPROM", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        break;
+                        return false;
                     }
 
                     if (b == -1)
@@ -446,19 +448,23 @@ namespace CDCE62005_GUI.MainGUI.Classes
                     if (CDCE62005_DLL.Hera_ReadI2C(i, 1, 0) != b)
                     {
                         MessageBox.Show("Error in Firmware", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        break;
+                        return false;
                     }
 
                     i++;
                 }
-                // Verify failures only show a message box. The method still returns true, and it
-                // returns false only when an exception is thrown.
+                // Write and verify failures show a message box and return false, as an exception does.
                 return true;
 
             }
             catch
             {
                 return false;
+            }
+            finally
+            {
+                if (stream != null)
+                    stream.Close();
             }
         }
 
