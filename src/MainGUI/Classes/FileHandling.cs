@@ -386,7 +386,6 @@ namespace CDCE62005_GUI.MainGUI.Classes
             {
                 CDCE62005_DLL.Hera_SetI2DeviceAddres(0xA0, 3);
 
-                int value;
                 stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 StreamReader reader = new StreamReader(stream, true);
                 Int32 i = 0;
@@ -399,11 +398,10 @@ namespace CDCE62005_GUI.MainGUI.Classes
                     b = reader.Read();
                     if (b == -1)
                         break;
-                    value = b;
                     CDCE62005_DLL.Hera_SetI2DeviceAddres(0xA0, 3);
                     // A return value of 1 from the write call counts as failure. The byte address
                     // is i, which increases by one for each character read.
-                    if (CDCE62005_DLL.Hera_WriteI2C(i, 1, value) == 1)
+                    if (CDCE62005_DLL.Hera_WriteI2C(i, 1, b) == 1)
                     {
                         MessageBox.Show("Error while writing firmware to EEPROM", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         writeFailed = true;
