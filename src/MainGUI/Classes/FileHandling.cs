@@ -390,9 +390,8 @@ namespace CDCE62005_GUI.MainGUI.Classes
                 StreamReader reader = new StreamReader(stream, true);
                 Int32 i = 0;
                 int b;
-                Boolean writeFailed = false;
 
-                do
+                while (true)
                 {
                     // Read() returns -1 at end of stream, which ends the loop before any write.
                     b = reader.Read();
@@ -404,15 +403,12 @@ namespace CDCE62005_GUI.MainGUI.Classes
                     if (CDCE62005_DLL.Hera_WriteI2C(i, 1, b) == 1)
                     {
                         MessageBox.Show("Error while writing firmware to EEPROM", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        writeFailed = true;
-                        break;
+                        return false;
                     }
                     i++;
-                }while (b != -1);
+                }
 
                 // Verification runs, from address 0, only if every write succeeded.
-                if (writeFailed)
-                    return false;
                 i = 0;
 
                 // The reader keeps its own buffer, so the stream is rewound and a new reader is
